@@ -36,8 +36,10 @@ namespace ZenviNo
             // still be created.
             try
             {
+                UI_Intensity.Instance.tool = this;
                 Linkstring1 = Cthread.FindJobByName(UI_Tool.M_instance.jobView.SelectedNode.Text).GetoneImage();
                 UI_Intensity.Instance.linkControls1.Text = Linkstring1;
+                UI_Intensity.Instance.linkControls2.Text = Linkstring2;
                 GetData();
             }
             catch (Exception ex)
