@@ -17,6 +17,7 @@ namespace ZenviNo
         UI_Intensity()
         {
             Text = "亮度检测";
+            // The last added docks first: the link boxes on top, the window below.
             Controls.AddRange(new Control[] { hWindow_Final1, cTextBox2, cTextBox1, linkControls2, linkControls1 });
             linkControls1.TextChanged += (s, e) => { tool.Linkstring1 = linkControls1.Text; tool.GetData(); };
             linkControls2.TextChanged += (s, e) => { tool.Linkstring2 = linkControls2.Text; tool.GetData(); };
