@@ -64,12 +64,14 @@ namespace ZenviNo
                 // linked.
                 if (Linkstring1 != null)
                 {
+                    Image = null;
                     DataType datatype1 = UI_Intensity.Instance.linkControls1.DataType;
                     sender1 = unitCell.GeOutPutParamByName(Linkstring1, datatype1);
                     Image = (HImage)sender1;
                 }
                 if (Linkstring2 != null)
                 {
+                    intputRegion = null;
                     DataType datatype2 = UI_Intensity.Instance.linkControls2.DataType;
                     sender2 = unitCell.GeOutPutParamByName(Linkstring2, datatype2);
                     intputRegion = (HRegion)sender2;

@@ -65,9 +65,9 @@ public class IntensityTests
         Run(true);
         Assert.Equal("3.29983", panel.cTextBox1.TextStr);
         Assert.Equal("4.66667", panel.cTextBox2.TextStr);
-        panel.linkControls1.Text = "";
+        panel.linkControls1.Text = "区域";
         Run(false);
-        Assert.Matches("^未输入区域\\s+未输入图像\\s+$", output.ToString());
+        Assert.Matches("^未输入区域\\s+(获取数据失败\\s+){2}未输入图像\\s+$", output.ToString());
         tool.ModuleParam.IsUse = false;
         Run(true);
     }
