@@ -25,7 +25,7 @@ namespace ZenviNo
         internal string Linkstring2 = string.Empty;
         private object sender1 = new object();
         private object sender2 = new object();
-        [NonSerialized] HRegion intputRegion = new HRegion();
+        [NonSerialized] HRegion inputRegion = new HRegion();
 
         /// <summary>
         /// 构造函数
@@ -71,10 +71,10 @@ namespace ZenviNo
                 }
                 if (Linkstring2 != null)
                 {
-                    intputRegion = null;
+                    inputRegion = null;
                     DataType datatype2 = UI_Intensity.Instance.linkControls2.DataType;
                     sender2 = unitCell.GeOutPutParamByName(Linkstring2, datatype2);
-                    intputRegion = (HRegion)sender2;
+                    inputRegion = (HRegion)sender2;
                 }
                 if (Image != null)
                 {
@@ -105,7 +105,7 @@ namespace ZenviNo
                     GetData();
                     // The region is checked before the image, so when both are missing only the
                     // region message is shown.
-                    if (intputRegion == null)
+                    if (inputRegion == null)
                     {
                         UI_Out.M_instance.Output("未输入区域", Color.Red);
                         AddOutPutParam("模块运行状态", DataType.BOOL.ToString(), false);
@@ -119,7 +119,7 @@ namespace ZenviNo
                     }
                     // HALCON's Intensity returns the mean gray value and writes the deviation to
                     // the out parameter, so m_intensityresult holds the deviation, not the mean.
-                    m_intensityMean = intputRegion.Intensity(Image, out m_intensityresult);
+                    m_intensityMean = inputRegion.Intensity(Image, out m_intensityresult);
                     // The deviation is shown in the first box and the mean in the second, each
                     // rounded to five decimals.
                     UI_Intensity.Instance.cTextBox1.TextStr = Math.Round(m_intensityresult, 5).ToString();
