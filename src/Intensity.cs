@@ -16,7 +16,7 @@ namespace ZenviNo
         /// Runtime links are not serialized and are rebuilt by GetData.
         /// </summary>
         [NonSerialized]
-        Cthread unitCell;
+        Cthread job;
         [NonSerialized]
         HImage Image = null;
         private double m_intensityMean = 0.0;
@@ -56,9 +56,9 @@ namespace ZenviNo
             try
             {
                 //获取当前子程序实例
-                if (unitCell == null)
+                if (job == null)
                 {
-                    unitCell = this.GetJoeName();
+                    job = this.GetJoeName();
                 }
                 // Both links start as empty strings, so these lookups run even before anything is
                 // linked.
@@ -66,14 +66,14 @@ namespace ZenviNo
                 {
                     Image = null;
                     DataType datatype1 = UI_Intensity.Instance.linkControls1.DataType;
-                    sender1 = unitCell.GeOutPutParamByName(Linkstring1, datatype1);
+                    sender1 = job.GeOutPutParamByName(Linkstring1, datatype1);
                     Image = (HImage)sender1;
                 }
                 if (Linkstring2 != null)
                 {
                     inputRegion = null;
                     DataType datatype2 = UI_Intensity.Instance.linkControls2.DataType;
-                    sender2 = unitCell.GeOutPutParamByName(Linkstring2, datatype2);
+                    sender2 = job.GeOutPutParamByName(Linkstring2, datatype2);
                     inputRegion = (HRegion)sender2;
                 }
                 if (Image != null)
@@ -82,7 +82,7 @@ namespace ZenviNo
                     {
                         // The image is drawn on the panel only when this tool's job is the job
                         // selected in the tree.
-                        if (unitCell.jobName == Cthread.FindJobByName(UI_Tool.M_instance.jobView.SelectedNode.Text).jobName)
+                        if (job.jobName == Cthread.FindJobByName(UI_Tool.M_instance.jobView.SelectedNode.Text).jobName)
                         {
                             UI_Intensity.Instance.hWindow_Final1.HobjectToHimage(Image);
                         }
