@@ -65,15 +65,13 @@ namespace ZenviNo
                 if (Linkstring1 != null)
                 {
                     Image = null;
-                    DataType datatype1 = UI_Intensity.Instance.linkControls1.DataType;
-                    sender1 = job.GeOutPutParamByName(Linkstring1, datatype1);
+                    sender1 = job.GeOutPutParamByName(Linkstring1, UI_Intensity.Instance.linkControls1.DataType);
                     Image = (HImage)sender1;
                 }
                 if (Linkstring2 != null)
                 {
                     inputRegion = null;
-                    DataType datatype2 = UI_Intensity.Instance.linkControls2.DataType;
-                    sender2 = job.GeOutPutParamByName(Linkstring2, datatype2);
+                    sender2 = job.GeOutPutParamByName(Linkstring2, UI_Intensity.Instance.linkControls2.DataType);
                     inputRegion = (HRegion)sender2;
                 }
                 if (Image != null)
